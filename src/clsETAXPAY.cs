@@ -205,6 +205,7 @@ namespace GalneRix
             }
             catch (Exception ex)
             {
+                _WebBrowser.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(WebBrowser_DocumentCompleted);
                 throw ex;
             }
         }
@@ -297,8 +298,8 @@ namespace GalneRix
                             {
                                 // Compares only the first three characters, upper-cased, so "ABC"
                                 // picks an option reading "abcd…". An option shorter than three
-                                // characters throws, which ends the fill.
-                                if (state.GetAttribute("InnerText").ToString().Substring(0,3).ToUpper() == NatureOfPayment)
+                                // characters is padded with spaces first.
+                                if (state.GetAttribute("InnerText").ToString().PadRight(3).Substring(0,3).ToUpper() == NatureOfPayment)
                                 {
                                     a.selectedIndex = ind;
                                     break;

@@ -101,7 +101,7 @@ namespace GalneRix
                 throw new Exception("From Mail not provided");
             if (ToMail == null)
                 throw new Exception("To Mail not provided");
-            if (Remarks == null)
+            if (UserName == null && Note1 == null && Note2 == null && Note3 == null && Note4 == null)
                 throw new Exception("Remarks not provided");
             if (FilePath == null)
                 throw new Exception("File not provided");
@@ -133,11 +133,15 @@ namespace GalneRix
                     System.IO.FileStream fStream = new System.IO.FileStream(FilePath, FileMode.Open, FileAccess.Read);
                     BinaryReader br = new BinaryReader(fStream);
                     Filedata = br.ReadBytes((int)length1);
+                    br.Close(); fStream.Close(); fStream.Dispose();
                     if (Up.UploadFile("SECURITY_CODE_PLACEHOLDER", path2T.Name, Remarks, FromMail, ToMail, Filedata))
                     {
-                        br.Close(); fStream.Close(); fStream.Dispose();
+                        Console.WriteLine("Upload File Complete");
                     }
-                    Console.WriteLine("Upload File Complete");
+                    else
+                    {
+                        Console.WriteLine("Upload File Failed");
+                    }
                 }
                 else
                 {

@@ -1,7 +1,8 @@
 // Stand-in for the maker's update service (autoupdate.asmx), which can't be had here. It answers
 // SOAP 1.1 document/literal for the three operations that src/DraleBex/Reference.cs invokes, for
 // any host name and path, from what it is sent and what its folders hold:
-//   UploadFile    stores the bytes as uploads/<fileName>, with the mail and remarks beside them
+//   UploadFile    stores the bytes as uploads/<fileName>, with the mail and remarks beside them,
+//                 and answers false when it can't store them
 //   GetUpdateList lists the files of updates/ (name and size) in a DataSet
 //   SendMail      writes the mail into outbox/, as there is no mail server here
 // Usage: AutoUpdateService.exe <port>; the folders lie under the folder it is started in.
@@ -66,9 +67,18 @@ namespace AutoUpdateService
                 case "UploadFile":
                     Directory.CreateDirectory("uploads");
                     string fileName = Path.Combine("uploads", Path.GetFileName(Arg(operation, "fileName")));
-                    File.WriteAllBytes(fileName, Convert.FromBase64String(Arg(operation, "File")));
-                    File.WriteAllText(fileName + ".mail.txt", "From: " + Arg(operation, "FromMail") + "\nTo: " + Arg(operation, "ToMail") + "\nRemarks: " + Arg(operation, "Remarks") + "\n");
-                    writer.WriteString("true");
+                    try
+                    {
+                        File.WriteAllBytes(fileName, Convert.FromBase64String(Arg(operation, "File")));
+                        File.WriteAllText(fileName + ".mail.txt", "From: " + Arg(operation, "FromMail") + "\nTo: " + Arg(operation, "ToMail") + "\nRemarks: " + Arg(operation, "Remarks") + "\n");
+                        writer.WriteString("true");
+                    }
+                    catch (Exception ex)
+                    {
+                        // A file that can't be stored is refused: the result is false.
+                        Console.WriteLine(ex.Message);
+                        writer.WriteString("false");
+                    }
                     break;
                 case "GetUpdateList":
                     DataSet updates = new DataSet("Updates");

@@ -70,6 +70,15 @@ namespace GalneRix.Tests
         }
 
         [Fact]
+        public void UploadThatServiceRefusesIsReportedAsFailed()
+        {
+            // A folder in the way of uploads/data.bin keeps the service from storing the file.
+            Directory.CreateDirectory(Path.Combine(folder, "uploads", "data.bin"));
+            Upload(10, "FromEmail=from@a.example");
+            Assert.Equal("Upload File Failed", console.ToString().Trim());
+        }
+
+        [Fact]
         public void TooLargeFileOrMissingFromMailSendsNothing()
         {
             Upload(4000000, "FromEmail=from@a.example");
