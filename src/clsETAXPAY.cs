@@ -127,15 +127,14 @@ namespace GalneRix
         {
             try
             {
-                using (StreamReader sr = new StreamReader(clsConstant.args[2].ToString()))
+                using (StreamReader sr = new StreamReader(clsConstant.args[2]))
                 {
                     string line = "";
                     // Peek returns -1 at the end of the stream, which ends the loop.
                     while (sr.Peek() > 0)
                     {
                         line = sr.ReadLine();
-                        string str = line;
-                        string[] words = str.Split('=');
+                        string[] words = line.Split('=');
                         if (words.Length > 1)
                         {
                             SetParamValue(words[0], words[1]);
@@ -229,7 +228,7 @@ namespace GalneRix
                     // again.
                     foreach (HtmlElement select in _WebBrowser.Document.All)
                     {
-                        string str = select.GetAttribute("name").ToString();
+                        string str = select.GetAttribute("name");
                         if (str == "TAN")
                         {
                             select.SetAttribute("Value", TanNo);
@@ -249,7 +248,7 @@ namespace GalneRix
                             int ind = 0;
                             foreach (HtmlElement assesss in assess)
                             {
-                                if (assesss.GetAttribute("InnerText").ToString() == AssessmentYear)
+                                if (assesss.GetAttribute("InnerText") == AssessmentYear)
                                 {
                                     a.selectedIndex = ind;
                                     break;
@@ -264,7 +263,7 @@ namespace GalneRix
                             int ind = 0;
                             foreach (HtmlElement assesss in assess)
                             {
-                                if (assesss.GetAttribute("InnerText").ToString() == FinancialYear)
+                                if (assesss.GetAttribute("InnerText") == FinancialYear)
                                 {
                                     a.selectedIndex = ind;
                                     break;
@@ -281,7 +280,7 @@ namespace GalneRix
                             {
                                 // The option text is upper-cased before comparing, so State must
                                 // be written in upper case in the file.
-                                if (state.GetAttribute("InnerText").ToString().ToUpper() == State) 
+                                if (state.GetAttribute("InnerText").ToUpper() == State) 
                                 {
                                     a.selectedIndex = ind;
                                     break;
@@ -299,7 +298,7 @@ namespace GalneRix
                                 // Compares only the first three characters, upper-cased, so "ABC"
                                 // picks an option reading "abcd…". An option shorter than three
                                 // characters is padded with spaces first.
-                                if (state.GetAttribute("InnerText").ToString().PadRight(3).Substring(0,3).ToUpper() == NatureOfPayment)
+                                if (state.GetAttribute("InnerText").PadRight(3).Substring(0,3).ToUpper() == NatureOfPayment)
                                 {
                                     a.selectedIndex = ind;
                                     break;
@@ -313,8 +312,8 @@ namespace GalneRix
                     HtmlElementCollection elemc = _WebBrowser.Document.GetElementsByTagName("input");
                     foreach (HtmlElement elem in elemc)
                     {
-                        string str = elem.GetAttribute("name").ToString();
-                        if (elem.GetAttribute("type").Equals("radio") && elem.GetAttribute("value").ToString() == TaxApplicable)
+                        string str = elem.GetAttribute("name");
+                        if (elem.GetAttribute("type").Equals("radio") && elem.GetAttribute("value") == TaxApplicable)
                             elem.InvokeMember("click");
                         if (str == "Name")
                         {
@@ -352,7 +351,7 @@ namespace GalneRix
                         {
                             elem.SetAttribute("Value", Mobile);
                         }
-                        if (elem.GetAttribute("type").Equals("radio") && elem.GetAttribute("value").ToString() == TypeOfPayment)
+                        if (elem.GetAttribute("type").Equals("radio") && elem.GetAttribute("value") == TypeOfPayment)
                             elem.InvokeMember("click");
                     }
                 }

@@ -74,14 +74,13 @@ namespace GalneRix
         {
             try
             {
-                using (StreamReader sr = new StreamReader(clsConstant.args[2].ToString()))
+                using (StreamReader sr = new StreamReader(clsConstant.args[2]))
                 {
                     string line = "";
                     while (sr.Peek() > 0)
                     {
                         line = sr.ReadLine();
-                        string str = line;
-                        string[] words = str.Split('=');
+                        string[] words = line.Split('=');
                         if (words.Length > 1)
                         {
                             SetParamValue(words[0], words[1]);
