@@ -226,81 +226,81 @@ namespace GalneRix
                 {
                     // Stage 1 is never advanced, so every later completed load runs this fill
                     // again.
-                    foreach (HtmlElement select in _WebBrowser.Document.All)
+                    foreach (HtmlElement element in _WebBrowser.Document.All)
                     {
-                        string str = select.GetAttribute("name");
-                        if (str == "TAN")
+                        string name = element.GetAttribute("name");
+                        if (name == "TAN")
                         {
-                            select.SetAttribute("Value", TanNo);
+                            element.SetAttribute("Value", TanNo);
                         }
-                        if (str == "PAN")
+                        if (name == "PAN")
                         {
-                            select.SetAttribute("Value", PanNo);
+                            element.SetAttribute("Value", PanNo);
                         }
                         // An input may carry the same name. Only a non-input element is cast to a
                         // select, and the cast throws for any other kind of element.
-                        if (str == "AssessYear" && select.TagName != "INPUT")
+                        if (name == "AssessYear" && element.TagName != "INPUT")
                         {
-                            mshtml.HTMLSelectElementClass a = (mshtml.HTMLSelectElementClass)select.DomElement;
-                            HtmlElementCollection assess = select.Children;
+                            mshtml.HTMLSelectElementClass selectElement = (mshtml.HTMLSelectElementClass)element.DomElement;
+                            HtmlElementCollection options = element.Children;
                             // ind counts child options in order. If no option text matches, the
                             // current selection is left as it is.
                             int ind = 0;
-                            foreach (HtmlElement assesss in assess)
+                            foreach (HtmlElement option in options)
                             {
-                                if (assesss.GetAttribute("InnerText") == AssessmentYear)
+                                if (option.GetAttribute("InnerText") == AssessmentYear)
                                 {
-                                    a.selectedIndex = ind;
+                                    selectElement.selectedIndex = ind;
                                     break;
                                 }
                                 ind++;
                             }
                         }
-                        if (str == "FinancialYear" && select.TagName != "INPUT")
+                        if (name == "FinancialYear" && element.TagName != "INPUT")
                         {
-                            mshtml.HTMLSelectElementClass a = (mshtml.HTMLSelectElementClass)select.DomElement;
-                            HtmlElementCollection assess = select.Children;
+                            mshtml.HTMLSelectElementClass selectElement = (mshtml.HTMLSelectElementClass)element.DomElement;
+                            HtmlElementCollection options = element.Children;
                             int ind = 0;
-                            foreach (HtmlElement assesss in assess)
+                            foreach (HtmlElement option in options)
                             {
-                                if (assesss.GetAttribute("InnerText") == FinancialYear)
+                                if (option.GetAttribute("InnerText") == FinancialYear)
                                 {
-                                    a.selectedIndex = ind;
+                                    selectElement.selectedIndex = ind;
                                     break;
                                 }
                                 ind++;
                             }
                         }
-                        if (str == "Add_State" && select.TagName != "INPUT")
+                        if (name == "Add_State" && element.TagName != "INPUT")
                         {
-                            mshtml.HTMLSelectElementClass a = (mshtml.HTMLSelectElementClass)select.DomElement;
-                            HtmlElementCollection states = select.Children;
+                            mshtml.HTMLSelectElementClass selectElement = (mshtml.HTMLSelectElementClass)element.DomElement;
+                            HtmlElementCollection options = element.Children;
                             int ind = 0;
-                            foreach (HtmlElement state in states)
+                            foreach (HtmlElement option in options)
                             {
                                 // The option text is upper-cased before comparing, so State must
                                 // be written in upper case in the file.
-                                if (state.GetAttribute("InnerText").ToUpper() == State) 
+                                if (option.GetAttribute("InnerText").ToUpper() == State) 
                                 {
-                                    a.selectedIndex = ind;
+                                    selectElement.selectedIndex = ind;
                                     break;
                                 }
                                 ind++;
                             }
                         }
-                        if (str == "NaturePayment" && select.TagName != "INPUT")
+                        if (name == "NaturePayment" && element.TagName != "INPUT")
                         {
-                            mshtml.HTMLSelectElementClass a = (mshtml.HTMLSelectElementClass)select.DomElement;
-                            HtmlElementCollection states = select.Children;
+                            mshtml.HTMLSelectElementClass selectElement = (mshtml.HTMLSelectElementClass)element.DomElement;
+                            HtmlElementCollection options = element.Children;
                             int ind = 0;
-                            foreach (HtmlElement state in states)
+                            foreach (HtmlElement option in options)
                             {
                                 // Compares only the first three characters, upper-cased, so "ABC"
                                 // picks an option reading "abcd…". An option shorter than three
                                 // characters is padded with spaces first.
-                                if (state.GetAttribute("InnerText").PadRight(3).Substring(0,3).ToUpper() == NatureOfPayment)
+                                if (option.GetAttribute("InnerText").PadRight(3).Substring(0,3).ToUpper() == NatureOfPayment)
                                 {
-                                    a.selectedIndex = ind;
+                                    selectElement.selectedIndex = ind;
                                     break;
                                 }
                                 ind++;
@@ -309,45 +309,45 @@ namespace GalneRix
                     }
                     // This second pass sets radios and text boxes. Every radio whose value equals
                     // TaxApplicable or TypeOfPayment is clicked.
-                    HtmlElementCollection elemc = _WebBrowser.Document.GetElementsByTagName("input");
-                    foreach (HtmlElement elem in elemc)
+                    HtmlElementCollection inputs = _WebBrowser.Document.GetElementsByTagName("input");
+                    foreach (HtmlElement elem in inputs)
                     {
-                        string str = elem.GetAttribute("name");
+                        string name = elem.GetAttribute("name");
                         if (elem.GetAttribute("type").Equals("radio") && elem.GetAttribute("value") == TaxApplicable)
                             elem.InvokeMember("click");
-                        if (str == "Name")
+                        if (name == "Name")
                         {
                             elem.SetAttribute("Value", Names);
                         }
-                        if (str == "Add_Line1")
+                        if (name == "Add_Line1")
                         {
                             elem.SetAttribute("Value", Add1);
                         }
-                        if (str == "Add_Line2")
+                        if (name == "Add_Line2")
                         {
                             elem.SetAttribute("Value", Add2);
                         }
-                        if (str == "Add_Line3")
+                        if (name == "Add_Line3")
                         {
                             elem.SetAttribute("Value", Add3);
                         }
-                        if (str == "Add_Line4")
+                        if (name == "Add_Line4")
                         {
                             elem.SetAttribute("Value", Add4);
                         }
-                        if (str == "Add_Line5")
+                        if (name == "Add_Line5")
                         {
                             elem.SetAttribute("Value", Add5);
                         }
-                        if (str == "Add_PIN")
+                        if (name == "Add_PIN")
                         {
                             elem.SetAttribute("Value", PinCode);
                         }
-                        if (str == "Add_EMAIL")
+                        if (name == "Add_EMAIL")
                         {
                             elem.SetAttribute("Value", Email);
                         }
-                        if (str == "Add_MOBILE")
+                        if (name == "Add_MOBILE")
                         {
                             elem.SetAttribute("Value", Mobile);
                         }
