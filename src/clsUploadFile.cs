@@ -122,18 +122,18 @@ namespace GalneRix
                 // This address replaces the one taken from the settings in the AutoUpdate
                 // constructor.
                 Up.Url = "http://updates.example/autoupdate.asmx";
-                FileInfo path2T = new System.IO.FileInfo(FilePath);
-                long length1 = path2T.Length;
+                FileInfo fileInfo = new FileInfo(FilePath);
+                long length = fileInfo.Length;
                 // The integer division happens before the conversion. So 4,999,999 bytes gives 4
                 // and is refused, while 3,999,999 gives 3 and is sent.
-                double sizeInMB1 = Convert.ToDouble(path2T.Length / 1000000);
-                if (sizeInMB1 < 4)
+                double sizeInMB = Convert.ToDouble(fileInfo.Length / 1000000);
+                if (sizeInMB < 4)
                 {
                     System.IO.FileStream fStream = new System.IO.FileStream(FilePath, FileMode.Open, FileAccess.Read);
                     BinaryReader br = new BinaryReader(fStream);
-                    Filedata = br.ReadBytes((int)length1);
+                    Filedata = br.ReadBytes((int)length);
                     br.Close(); fStream.Close(); fStream.Dispose();
-                    if (Up.UploadFile("SECURITY_CODE_PLACEHOLDER", path2T.Name, Remarks, FromMail, ToMail, Filedata))
+                    if (Up.UploadFile("SECURITY_CODE_PLACEHOLDER", fileInfo.Name, Remarks, FromMail, ToMail, Filedata))
                     {
                         Console.WriteLine("Upload File Complete");
                     }
