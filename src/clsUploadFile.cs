@@ -126,7 +126,7 @@ namespace GalneRix
                 long length = fileInfo.Length;
                 // The integer division happens before the conversion. So 4,999,999 bytes gives 4
                 // and is refused, while 3,999,999 gives 3 and is sent.
-                double sizeInMB = Convert.ToDouble(fileInfo.Length / 1000000);
+                double sizeInMB = Convert.ToDouble(length / 1000000);
                 if (sizeInMB < 4)
                 {
                     System.IO.FileStream fStream = new System.IO.FileStream(FilePath, FileMode.Open, FileAccess.Read);
